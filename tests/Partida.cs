@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+// Plays the start's scenes as the program does, with the game's statics as a new process has them.
+static class Partida
+{
+	public static List<string> Salida = new List<string> ();
+
+	public static void Empezar (string escena = null)
+	{
+		foreach (var tipo in typeof (Vidas).Assembly.GetTypes ()) {
+			foreach (var campo in tipo.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where (c => !c.IsLiteral && !c.IsInitOnly))
+				campo.SetValue (null, campo.FieldType.IsValueType ? Activator.CreateInstance (campo.FieldType) : null);
+			tipo.TypeInitializer?.Invoke (null, null);
+		}
+		Salida = new List<string> ();
+		Motor.Salida = Salida.Add;
+		Inicio.Empezar (escena);
+	}
+
+	public static void Orden (params string[] ordenes)
+	{
+		foreach (var orden in ordenes) Inicio.Orden (orden);
+	}
+
+	public static T De<T> (string nombre) { return GameObject.Find (nombre).GetComponent<T> (); }
+	public static Vector3 Donde (string nombre) { return GameObject.Find (nombre).transform.position; }
+	public static string Escena { get { return UnityEngine.SceneManagement.SceneManager.GetActiveScene ().name; } }
+	public static bool Dijo (string linea) { return Salida.Contains (linea); }
+	public static void SinExcepciones () { Assert.DoesNotContain (Salida, l => l.StartsWith ("excepcion")); }
+}
