@@ -25,6 +25,7 @@ public class Puntos : MonoBehaviour {
 	void Start() //Inicializacion del marcador de puntos.
 	{
 		ContenedorBloques = GameObject.Find("Bloques").GetComponent<Transform>();
+		puntosescenaactual = 0;
 		ActualizarMarcadorPuntos ();
 		// Registered in Start, so other scripts must not call through Puntosestatico before this
 		// runs.

@@ -37,14 +37,14 @@ public class Salirdeljuego : MonoBehaviour {
 				Menú();	
 			}
 		} 
-		// S and V are only read while confirmacionsalida is true.
-		if(confirmacionsalida == true) {
+		// S and V are only read while the exit confirmation shows.
+		if(confirmacionmenu == true) {
 			if(Input.GetKeyDown (KeyCode.S)){
 				Salir();
 			}else if(Input.GetKeyDown (KeyCode.V)){
 				Time.timeScale = 1;
 				textoSalir.SetActive (false);
-				confirmacionsalida = false;
+				confirmacionmenu = false;
 				Musica.musica.audiosource.Play ();
 			}
 		}

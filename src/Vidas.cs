@@ -75,9 +75,10 @@ public class Vidas: MonoBehaviour {
 				bloques = GameObject.FindGameObjectsWithTag ("Bloque");
 				for (int i = 0; i < bloques.Length; i++) {
 					bloques [i].GetComponent<Collider> ().isTrigger = true;
-					// Blocks become triggers and stop their coroutines so nothing keeps scoring
-					// after game over.
-					bloques [i].GetComponent<Bloquecélula> ().StopAllCoroutines ();
+					// Blocks become triggers and the cell blocks stop their coroutines so nothing
+					// keeps scoring after game over.
+					if (bloques [i].GetComponent<Bloquecélula> () != null)
+						bloques [i].GetComponent<Bloquecélula> ().StopAllCoroutines ();
 				}
 			} else {
 				vidas -= 1;
