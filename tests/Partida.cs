@@ -14,11 +14,10 @@ static class Partida
 
 	public static void Empezar (string escena = null)
 	{
-		foreach (var tipo in typeof (Vidas).Assembly.GetTypes ()) {
-			foreach (var campo in tipo.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where (c => !c.IsLiteral && !c.IsInitOnly))
-				campo.SetValue (null, campo.FieldType.IsValueType ? Activator.CreateInstance (campo.FieldType) : null);
-			tipo.TypeInitializer?.Invoke (null, null);
-		}
+		foreach (var campo in typeof (Vidas).Assembly.GetTypes ().SelectMany (t => t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)).Where (c => !c.IsLiteral && !c.IsInitOnly))
+			campo.SetValue (null, campo.FieldType.IsValueType ? Activator.CreateInstance (campo.FieldType) : null);
+		Vidas.vidas = 3;
+		Pelota.PorDisparar = true;
 		Salida = new List<string> ();
 		Motor.Salida = Salida.Add;
 		Inicio.Empezar (escena);
@@ -33,5 +32,16 @@ static class Partida
 	public static Vector3 Donde (string nombre) { return GameObject.Find (nombre).transform.position; }
 	public static string Escena { get { return UnityEngine.SceneManagement.SceneManager.GetActiveScene ().name; } }
 	public static bool Dijo (string linea) { return Salida.Contains (linea); }
+	// Sends the ball straight up into an object from just below it.
+	public static void Golpear (string nombre)
+	{
+		var pelota = De<Rigidbody> ("Pelota");
+		pelota.isKinematic = false;
+		pelota.transform.SetParent (null);
+		pelota.position = Donde (nombre) - new Vector3 (0, 1.1f, 0);
+		pelota.velocity = new Vector3 (0, 10, 0);
+		Orden ("esperar 3");
+	}
+
 	public static void SinExcepciones () { Assert.DoesNotContain (Salida, l => l.StartsWith ("excepcion")); }
 }
