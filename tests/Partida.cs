@@ -38,8 +38,8 @@ static class Partida
 		var pelota = De<Rigidbody> ("Pelota");
 		pelota.isKinematic = false;
 		pelota.transform.SetParent (null);
-		pelota.position = Donde (nombre) - new Vector3 (0, 1.1f, 0);
-		pelota.velocity = new Vector3 (0, 10, 0);
+		pelota.position = Donde (nombre) - new Vector3 (0, 1.05f, 0);
+		pelota.velocity = new Vector3 (0, 20, 0);
 		Orden ("esperar 3");
 	}
 
