@@ -1,0 +1,79 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// Jobs 9 to 11: pause and exit, music and sounds, the help screen.
+public class MenusTest
+{
+	[Fact]
+	public void EscapePausaYSSaleAPortadaMientrasVVuelveAlJuego ()
+	{
+		Partida.Empezar ("Nivel 1");
+		var musica = Partida.De<AudioSource> ("Música");
+		Partida.Orden ("esperar 1 Escape", "esperar 20");
+		Assert.Equal (0f, Time.timeScale);
+		Assert.False (musica.isPlaying);
+		Assert.NotNull (GameObject.Find ("ConfirmaciónSalida"));
+		Assert.NotNull (GameObject.Find ("Reiniciar"));
+		Assert.Equal (0.79f, Partida.De<Light> ("Directional Light").intensity, 3);
+		Partida.Orden ("esperar 1 V");
+		Assert.Equal (1f, Time.timeScale);
+		Assert.True (musica.isPlaying);
+		Assert.Null (GameObject.Find ("ConfirmaciónSalida"));
+		Partida.Orden ("esperar 1 Escape", "esperar 1 S", "esperar 1");
+		Assert.Equal ("Portada", Partida.Escena);
+		Assert.Equal (1f, Time.timeScale);
+		Partida.Orden ("esperar 1 Escape");
+		Assert.True (Motor.Terminado);
+		Assert.Equal ("fin", Partida.Salida.Last ());
+	}
+
+	[Fact]
+	public void CadaGrupoDeNivelesTieneSuPistaYLaPelotaSuenaAlChocar ()
+	{
+		Partida.Empezar ("Nivel 4");
+		Assert.True (Partida.Dijo ("sonido Música: SnakeWay"));
+		Partida.Empezar ("Nivel 9");
+		var musica = Partida.De<AudioSource> ("Música");
+		Partida.Orden ("esperar 1 LeftControl", "esperar 14");
+		Assert.True (Partida.Dijo ("sonido Pelota: Punto"));
+		Assert.Equal (1.5f, musica.pitch);
+		Partida.Orden ("esperar 100");
+		Assert.True (Partida.Dijo ("sonido Pelota: Muerte"));
+		Assert.Equal (1f, musica.pitch);
+	}
+
+	[Fact]
+	public void LaAyudaMuestraLosBloquesDesbloqueadosYExplicaElPulsado ()
+	{
+		Partida.Empezar ();
+		Partida.Orden ("esperar 1 LeftControl", "clic Ayuda", "esperar 2");
+		Assert.Equal ("Ayuda", Partida.Escena);
+		Assert.Null (GameObject.Find ("Bloque2golpes"));
+		Assert.Null (GameObject.Find ("TextoExplicacion"));
+		Partida.Orden ("clic Bloque");
+		Assert.StartsWith ("Bloque básico.", Partida.De<Text> ("TextoExplicacion").text);
+		Partida.Orden ("clic BotónExplicación");
+		Assert.Null (GameObject.Find ("BotónExplicación"));
+		Partida.Orden ("clic BotónPrimeraVez", "esperar 1");
+		Assert.Null (GameObject.Find ("BotónPrimeraVez"));
+		Partida.Orden ("clic Portada", "esperar 1", "esperar 1 LeftControl", "clic Ayuda", "esperar 2");
+		Assert.Null (GameObject.Find ("BotónPrimeraVez"));
+	}
+
+	[Fact]
+	public void ConTodoDesbloqueadoElToreteSeMueveYElInstanciadorNoCrea ()
+	{
+		Partida.Empezar ();
+		Scriptdeboton.NivelGuardado = 15;
+		Partida.Orden ("esperar 1 LeftControl", "clic Ayuda", "esperar 2");
+		Assert.NotNull (GameObject.Find ("LáserMortal"));
+		var torete = Partida.Donde ("toretebasico");
+		Partida.Orden ("esperar 100", "clic toretebasico");
+		Assert.NotEqual (torete, Partida.Donde ("toretebasico"));
+		Assert.StartsWith ("Torete. ", Partida.De<Text> ("TextoExplicacion").text);
+		Assert.Equal (0, GameObject.Find ("Bloques").transform.childCount);
+		Partida.SinExcepciones ();
+	}
+}
