@@ -8,8 +8,7 @@ namespace ProBuilder2.Common
 {
 	public enum Axis { Up }
 
-	[System.Flags]
-	public enum RefreshMask { All = 0xFF }
+	public enum RefreshMask { All }
 
 	public static class pb_Constant
 	{

@@ -31,8 +31,6 @@ namespace UnityEngine
 	public class Collision
 	{
 		public GameObject gameObject { get; internal set; }
-		public Collider collider { get; internal set; }
-		public Transform transform { get { return gameObject.transform; } }
 	}
 
 	static class Fisica
@@ -70,8 +68,8 @@ namespace UnityEngine
 						} else {
 							Rebotar (ra, a, b);
 							Rebotar (rb, b, a);
-							Enviar (a, "OnCollisionEnter", new Collision { gameObject = b.gameObject, collider = b });
-							Enviar (b, "OnCollisionEnter", new Collision { gameObject = a.gameObject, collider = a });
+							Enviar (a, "OnCollisionEnter", new Collision { gameObject = b.gameObject });
+							Enviar (b, "OnCollisionEnter", new Collision { gameObject = a.gameObject });
 						}
 					} else if (!toca && contactos.TryGetValue (clave, out disparador)) {
 						contactos.Remove (clave);

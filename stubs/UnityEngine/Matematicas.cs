@@ -22,7 +22,6 @@ namespace UnityEngine
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator - (Vector3 a) { return new Vector3 (-a.x, -a.y, -a.z); }
 		public static Vector3 operator * (Vector3 a, float k) { return new Vector3 (a.x * k, a.y * k, a.z * k); }
-		public static Vector3 operator * (float k, Vector3 a) { return a * k; }
 		public static Vector3 operator / (Vector3 a, float k) { return new Vector3 (a.x / k, a.y / k, a.z / k); }
 		public static Vector3 Scale (Vector3 a, Vector3 b) { return new Vector3 (a.x * b.x, a.y * b.y, a.z * b.z); }
 		public static float Distance (Vector3 a, Vector3 b) { return (a - b).magnitude; }

@@ -72,7 +72,7 @@ namespace UnityEngine
 		public static void Cargar (string nombre)
 		{
 			int indice = escenas.FindIndex (e => e.Key == nombre);
-			if (indice < 0) { Log ("error: la escena '" + nombre + "' no está en la lista de la build"); return; }
+			if (indice < 0) { Mostrar ("error: la escena '" + nombre + "' no está en la lista de la build"); return; }
 			foreach (var go in todos.Where (g => g.transform.parent == null && !g.conservar).ToList ())
 				DestruirAhora (go);
 			activa = new Scene { name = nombre, buildIndex = indice };
@@ -132,7 +132,6 @@ namespace UnityEngine
 		}
 
 		internal static void Mostrar (string linea) { Salida?.Invoke (linea); }
-		internal static void Log (string linea) { Mostrar (linea); }
 
 		static void Proteger (Action accion)
 		{
@@ -143,7 +142,7 @@ namespace UnityEngine
 		{
 			while (e is TargetInvocationException && e.InnerException != null) e = e.InnerException;
 			var sitio = e.TargetSite;
-			Log ("excepcion " + e.GetType ().Name + ": " + e.Message + (sitio == null ? "" : " (" + sitio.DeclaringType?.Name + "." + sitio.Name + ")"));
+			Mostrar ("excepcion " + e.GetType ().Name + ": " + e.Message + (sitio == null ? "" : " (" + sitio.DeclaringType?.Name + "." + sitio.Name + ")"));
 		}
 
 		public static IEnumerable<GameObject> Activos () { return Vivos ().Where (g => g.activeInHierarchy).ToList (); }
@@ -228,7 +227,7 @@ namespace UnityEngine
 
 		internal static Object Clonar (Object original, Vector3? posicion, Quaternion? rotacion)
 		{
-			var fuente = original as GameObject ?? ((Component)original).gameObject;
+			var fuente = (GameObject)original;
 			var mapa = new Dictionary<Object, Object> ();
 			GameObject copia = null;
 			Construir (() => {
@@ -239,7 +238,7 @@ namespace UnityEngine
 				foreach (var par in mapa.Where (p => p.Key is Component && !(p.Key is Transform)))
 					CopiarCampos (par.Key, par.Value, mapa);
 			});
-			return original is GameObject ? copia : mapa [original];
+			return copia;
 		}
 
 		static GameObject Copiar (GameObject fuente, Dictionary<Object, Object> mapa)
@@ -252,9 +251,8 @@ namespace UnityEngine
 			copia.transform.localScale = fuente.transform.localScale;
 			foreach (var c in fuente.componentes.Where (c => !(c is Transform)))
 				mapa [c] = copia.AddComponent (c.GetType ());
-			foreach (var h in fuente.transform.hijos) {
+			foreach (var h in fuente.transform.hijos)
 				Copiar (h.gameObject, mapa).transform.SetParent (copia.transform, false);
-			}
 			return copia;
 		}
 
@@ -338,8 +336,7 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static void Log (object mensaje) { Motor.Log ("log " + mensaje); }
-		public static void LogWarning (object mensaje) { Motor.Log ("aviso " + mensaje); }
+		public static void LogWarning (object mensaje) { Motor.Mostrar ("aviso " + mensaje); }
 	}
 
 	public static class Application

@@ -27,7 +27,6 @@ namespace UnityEngine
 		public static implicit operator bool (Object o) { return o != null; }
 		public override bool Equals (object o) { return ReferenceEquals (this, o); }
 		public override int GetHashCode () { return base.GetHashCode (); }
-		public override string ToString () { return name; }
 
 		public static void Destroy (Object obj, float t = 0f) { Motor.Destruir (obj, t); }
 		public static void DontDestroyOnLoad (Object obj) { ((obj as Component)?.gameObject ?? (GameObject)obj).conservar = true; }
@@ -56,7 +55,6 @@ namespace UnityEngine
 		}
 
 		public GameObject gameObject { get { return this; } }
-		public bool activeSelf { get { return activo; } }
 		public bool activeInHierarchy { get { return activo && !asset && !destruido && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
 		public void SetActive (bool valor)
@@ -97,7 +95,6 @@ namespace UnityEngine
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		internal override bool Destruido { get { return destruido || gameObject.destruido; } }
 		public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
-		public T GetComponentInChildren<T> () { return gameObject.GetComponentInChildren<T> (); }
 		internal virtual void AlMostrarse () { }
 	}
 
