@@ -29,7 +29,7 @@ namespace UnityEngine
 		public override int GetHashCode () { return base.GetHashCode (); }
 
 		public static void Destroy (Object obj, float t = 0f) { Motor.Destruir (obj, t); }
-		public static void DontDestroyOnLoad (Object obj) { ((obj as Component)?.gameObject ?? (GameObject)obj).conservar = true; }
+		public static void DontDestroyOnLoad (Object target) { ((GameObject)target).conservar = true; }
 
 		public static T Instantiate<T> (T original) where T : Object { return (T)Motor.Clonar (original, null, null); }
 		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object
