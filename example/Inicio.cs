@@ -27,7 +27,8 @@ public static class Inicio
 	static readonly string[] pistas = { "Portal", "SnakeWay", "Cyriak", "Arcadia", "DoesntWork", "ScanLines" };
 	static readonly string[] frases = { "SantoDomingo", "Así se hacen las cosas", "Garito al lado de casa", "Tía fuertota", "Baloncesto", "Cortahojas" };
 
-	// The help objects and the text each one shows when clicked.
+	// The help objects and the text each one shows when clicked: the blocks in rows of five above,
+	// Pelota and Barra below as in a level.
 	static readonly KeyValuePair<string, Action<Explicación>>[] ayudas = {
 		Ayuda ("Bloque", e => e.CambiarATextoBloqueBásico ()), Ayuda ("Bloque2golpes", e => e.CambiarATextoBloque2Golpes ()),
 		Ayuda ("Bloquesirrompibles", e => e.CambiarATextoBloqueIrrompible ()), Ayuda ("Bloqueparar", e => e.CambiarATextoBloqueParar ()),
@@ -380,9 +381,10 @@ public static class Inicio
 		Objeto ("Plane", 0, 0, 31, 1, null);
 		new GameObject ("Bloques");
 		var explicacion = new GameObject ("Gestor del juego").AddComponent<Explicación> ();
-		foreach (var ayuda in ayudas) {
-			var accion = ayuda.Value;
-			Boton (ayuda.Key, null, true, () => accion (explicacion));
+		for (int i = 0; i < ayudas.Length; i++) {
+			var accion = ayudas [i].Value;
+			var boton = Boton (ayudas [i].Key, null, true, () => accion (explicacion));
+			boton.transform.position = i < 15 ? new Vector3 (-10 + i % 5 * 5, 16 - i / 5 * 4, 0) : new Vector3 (0, 20 - i, 0);
 		}
 		Cuerpo (GameObject.Find ("Bloqueesquivador"), false).gameObject.AddComponent<Bloqueesquivador> ();
 		Cuerpo (GameObject.Find ("toretebasico"), false).gameObject.AddComponent<ToretePantallaAyuda> ();

@@ -57,6 +57,11 @@ public class Bloques : MonoBehaviour {
                     // still add one for "Bloque(Clone)".
                     Puntos.Puntosestatico.puntosestatico.GanarPuntos(1);
             }
+                else
+                {
+                    // No point for a clone, but GanarPuntos still ends the level if it was the last block.
+                    Puntos.Puntosestatico.puntosestatico.GanarPuntos(0);
+                }
 
                 switch (name)
                 {

@@ -165,7 +165,7 @@ public class Explicación : MonoBehaviour {
 		
 		BotonExplicacion.SetActive (true);
 
-		string textotorete = string.Empty;
+		string textotorete = " ";
 
 		// The Torete appears from saved level 10, so it is only mentioned in the laser text once
 		// it has been unlocked.

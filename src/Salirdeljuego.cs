@@ -44,7 +44,9 @@ public class Salirdeljuego : MonoBehaviour {
 			}else if(Input.GetKeyDown (KeyCode.V)){
 				Time.timeScale = 1;
 				textoSalir.SetActive (false);
+				textoReiniciar.SetActive (false);
 				confirmacionmenu = false;
+				StartCoroutine ("EncenderLuz");
 				Musica.musica.audiosource.Play ();
 			}
 		}

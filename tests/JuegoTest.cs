@@ -66,10 +66,13 @@ public class JuegoTest
 		Partida.Empezar ("Nivel 11");
 		Partida.Orden ("esperar 60");
 		Assert.Equal (4, GameObject.Find ("Bloques").transform.childCount);
-		Partida.Golpear (GameObject.Find ("Bloquerojo(Clone)") != null ? "Bloquerojo(Clone)" : "Bloqueinstanciado(Clone)");
-		Assert.Equal (0, Puntos.puntos);
+		Partida.Golpear ("Bloque");
+		Partida.Golpear ("Bloqueaumentatamañobarra");
 		Partida.Golpear ("Bloqueinstanciador");
-		Assert.Equal (3, Puntos.puntos);
+		Assert.Equal (5, Puntos.puntos);
+		Partida.Golpear (GameObject.Find ("Bloquerojo(Clone)") != null ? "Bloquerojo(Clone)" : "Bloqueinstanciado(Clone)");
+		Assert.Equal (5, Puntos.puntos);
+		Assert.True (Partida.Dijo ("texto NivelCompletado: Nivel completado"));
 	}
 
 	[Fact]

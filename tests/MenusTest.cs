@@ -11,16 +11,19 @@ public class MenusTest
 	{
 		Partida.Empezar ("Nivel 1");
 		var musica = Partida.De<AudioSource> ("Música");
-		Partida.Orden ("esperar 1 Escape", "esperar 20");
+		var luz = Partida.De<Light> ("Directional Light");
+		Partida.Orden ("esperar 1 Escape", "esperar 110");
 		Assert.Equal (0f, Time.timeScale);
 		Assert.False (musica.isPlaying);
 		Assert.NotNull (GameObject.Find ("ConfirmaciónSalida"));
 		Assert.NotNull (GameObject.Find ("Reiniciar"));
-		Assert.Equal (0.79f, Partida.De<Light> ("Directional Light").intensity, 3);
-		Partida.Orden ("esperar 1 V");
+		Assert.True (luz.intensity <= 0f);
+		Partida.Orden ("esperar 1 V", "esperar 110");
 		Assert.Equal (1f, Time.timeScale);
 		Assert.True (musica.isPlaying);
 		Assert.Null (GameObject.Find ("ConfirmaciónSalida"));
+		Assert.Null (GameObject.Find ("Reiniciar"));
+		Assert.True (luz.intensity >= 1f);
 		Partida.Orden ("esperar 1 Escape", "esperar 1 S", "esperar 1");
 		Assert.Equal ("Portada", Partida.Escena);
 		Assert.Equal (1f, Time.timeScale);
@@ -47,11 +50,13 @@ public class MenusTest
 	[Fact]
 	public void LaAyudaMuestraLosBloquesDesbloqueadosYExplicaElPulsado ()
 	{
-		Partida.Empezar ();
-		Partida.Orden ("esperar 1 LeftControl", "clic Ayuda", "esperar 2");
+		Partida.Empezar ("Nivel 8");
+		Partida.Orden ("esperar 1 Escape", "esperar 1 S", "esperar 1 LeftControl", "clic Ayuda", "esperar 1", "clic Bloquevelocidad");
 		Assert.Equal ("Ayuda", Partida.Escena);
-		Assert.Null (GameObject.Find ("Bloque2golpes"));
+		Assert.Null (GameObject.Find ("Bloquevelocidad"));
 		Assert.Null (GameObject.Find ("TextoExplicacion"));
+		Partida.Orden ("clic SistemaLáseres");
+		Assert.Contains ("Cuando la pelota pasa por el blanco", Partida.De<Text> ("TextoExplicacion").text);
 		Partida.Orden ("clic Bloque");
 		Assert.StartsWith ("Bloque básico.", Partida.De<Text> ("TextoExplicacion").text);
 		Partida.Orden ("clic BotónExplicación");
@@ -65,14 +70,17 @@ public class MenusTest
 	[Fact]
 	public void ConTodoDesbloqueadoElToreteSeMueveYElInstanciadorNoCrea ()
 	{
-		Partida.Empezar ();
-		Scriptdeboton.NivelGuardado = 15;
-		Partida.Orden ("esperar 1 LeftControl", "clic Ayuda", "esperar 2");
+		Partida.Empezar ("Nivel 15");
+		Partida.Orden ("esperar 1 Escape", "esperar 1 S", "esperar 1 LeftControl", "clic Ayuda", "esperar 2");
 		Assert.NotNull (GameObject.Find ("LáserMortal"));
 		var torete = Partida.Donde ("toretebasico");
+		var esquivador = Partida.Donde ("Bloqueesquivador");
 		Partida.Orden ("esperar 100", "clic toretebasico");
 		Assert.NotEqual (torete, Partida.Donde ("toretebasico"));
+		Assert.NotEqual (esquivador, Partida.Donde ("Bloqueesquivador"));
 		Assert.StartsWith ("Torete. ", Partida.De<Text> ("TextoExplicacion").text);
+		Partida.Orden ("clic SistemaLáseres");
+		Assert.Contains ("Cuando la pelota o un Torete pasa", Partida.De<Text> ("TextoExplicacion").text);
 		Assert.Equal (0, GameObject.Find ("Bloques").transform.childCount);
 		Partida.SinExcepciones ();
 	}

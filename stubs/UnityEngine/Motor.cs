@@ -88,10 +88,7 @@ namespace UnityEngine
 			tiempo += Time.deltaTime;
 			antes = ahora;
 			ahora = new HashSet<KeyCode> (Teclas);
-			foreach (var mb in Scripts ().Where (m => !m.iniciado && Activo (m))) {
-				mb.iniciado = true;
-				Mensaje (mb, "Start");
-			}
+			Iniciar ();
 			Fisica.Paso (Time.deltaTime);
 			foreach (var mb in Scripts ().Where (m => m.iniciado && Activo (m)))
 				Mensaje (mb, "Update");
@@ -114,8 +111,19 @@ namespace UnityEngine
 			}
 		}
 
+		// Start for each active script that has not had it yet.
+		static void Iniciar ()
+		{
+			foreach (var mb in Scripts ().Where (m => !m.iniciado && Activo (m))) {
+				mb.iniciado = true;
+				Mensaje (mb, "Start");
+			}
+		}
+
+		// Touches and clicks come in a frame, after that frame's Starts.
 		public static void Pulsar (GameObject go, bool abajo)
 		{
+			Iniciar ();
 			foreach (var c in go.componentes.ToList ())
 				Proteger (() => {
 					if (abajo) (c as IPointerDownHandler)?.OnPointerDown (new PointerEventData ());
@@ -125,6 +133,7 @@ namespace UnityEngine
 
 		public static void Clic (GameObject go)
 		{
+			Iniciar ();
 			EventSystem.current.currentSelectedGameObject = go;
 			var boton = go.GetComponent<Button> ();
 			if (boton != null && boton.interactable && go.activeInHierarchy)
