@@ -206,7 +206,7 @@ public static class Inicio
 
 	static GameObject Laser (string nombre, float x, float y, Type tipo, Transform padre = null)
 	{
-		var go = Solido (nombre, x, y, 3, 0.2f, "Untagged", Color.white, tipo);
+		var go = Solido (nombre, x, y, 3, 1, "Untagged", nombre.StartsWith ("LáserNegro") ? Color.black : Color.white, tipo);
 		go.GetComponent<Collider> ().isTrigger = true;
 		go.transform.SetParent (padre);
 		return go;

@@ -94,12 +94,14 @@ public class NivelesTest
 		Assert.Equal (Color.black, blanco.GetComponent<MeshRenderer> ().sharedMaterial.color);
 		Assert.Equal ("LáserBlanco", negro.name);
 		Assert.True (negro.GetComponent<Collider> ().isTrigger);
+		Assert.False (blanco.GetComponent<Collider> ().isTrigger);
 		var blancoB = GameObject.Find ("LáserBlancoB");
 		Partida.Golpear ("LáserBlancoB");
 		Partida.Orden ("esperar 8");
 		Assert.Equal ("LáserNegroB", blancoB.name);
 		Assert.Equal (Color.black, blancoB.GetComponent<MeshRenderer> ().sharedMaterial.color);
 		Assert.True (GameObject.Find ("LáserBlancoB").GetComponent<Collider> ().isTrigger);
+		Assert.False (blancoB.GetComponent<Collider> ().isTrigger);
 	}
 
 	[Fact]

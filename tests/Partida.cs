@@ -39,7 +39,7 @@ static class Partida
 		pelota.isKinematic = false;
 		pelota.transform.SetParent (null);
 		pelota.position = Donde (nombre) - new Vector3 (0, 1.05f, 0);
-		pelota.velocity = new Vector3 (0, 20, 0);
+		pelota.velocity = new Vector3 (0, 16, 0);
 		Orden ("esperar 3");
 	}
 
