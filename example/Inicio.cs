@@ -15,14 +15,15 @@ public static class Inicio
 	static readonly Dictionary<string, AudioClip> clips = new Dictionary<string, AudioClip> ();
 
 	// The kinds each level brings (Bonus last), placed on the ball's Fire1 path, then on Fire2's,
-	// then above; a basic Bloque further along the Fire1 path is in every level.
+	// then above, then right of Fire2's; a basic Bloque further along the Fire1 path is in every
+	// level. Nivel 12 also holds the three colour pickups' blocks, for the paddle's colour cycles.
 	static readonly string[][] tipos = {
 		new string[0], new string[0], new[] { "Bloque2golpes" }, new[] { "Bloquesirrompibles" }, new[] { "Bloqueparar" },
 		new[] { "Bloquedisparo" }, new[] { "Láser" }, new[] { "SistemaLáseres" }, new[] { "Bloqueesquivador" },
 		new[] { "Bloquevelocidadpelota", "Bloquevelocidad" }, new[] { "toretebasico" }, new[] { "Bloqueaumentatamañobarra", "Bloqueinstanciador" },
-		new[] { "Portales" }, new[] { "toreteintermedio" }, new[] { "toreteavanzado" }, new[] { "LáserMortal" },
+		new[] { "Portales", "Bloqueparar", "Bloquevelocidad", "Bloquedisparo" }, new[] { "toreteintermedio" }, new[] { "toreteavanzado" }, new[] { "LáserMortal" },
 		new[] { "Bloquetamañopelota", "Bloquesuelo", "Bloquecélula" } };
-	static readonly Vector3[] sitios = { new Vector3 (-5, 8, 0), new Vector3 (5, 8, 0), new Vector3 (0, 15, 0) };
+	static readonly Vector3[] sitios = { new Vector3 (-5, 8, 0), new Vector3 (5, 8, 0), new Vector3 (0, 15, 0), new Vector3 (10, 8, 0) };
 
 	static readonly string[] pistas = { "Portal", "SnakeWay", "Cyriak", "Arcadia", "DoesntWork", "ScanLines" };
 	static readonly string[] frases = { "SantoDomingo", "Así se hacen las cosas", "Garito al lado de casa", "Tía fuertota", "Baloncesto", "Cortahojas" };

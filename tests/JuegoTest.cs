@@ -131,29 +131,59 @@ public class JuegoTest
 		Assert.Equal (Color.white, Partida.De<MeshRenderer> ("NuevaBarra").sharedMaterial.color);
 	}
 
+	// Moves the paddle each frame under the named object, desvio to its left, until hecho holds.
+	static void Seguir (string nombre, System.Func<bool> hecho, float desvio = 0)
+	{
+		for (int i = 0; i < 500 && !hecho (); i++) {
+			var objeto = GameObject.Find (nombre);
+			float dx = objeto == null ? 0 : objeto.transform.position.x - desvio - Partida.Donde ("Barra").x;
+			Partida.Orden (dx > 0.3f ? "esperar 1 RightArrow" : dx < -0.3f ? "esperar 1 LeftArrow" : "esperar 1");
+		}
+		Assert.True (hecho ());
+	}
+
+	// Carries the waiting ball to x and launches it with the key.
+	static void Lanzar (float x, string tecla)
+	{
+		for (float dx; System.Math.Abs (dx = x - Partida.Donde ("Barra").x) > 0.2f; )
+			Partida.Orden (dx > 0 ? "esperar 1 RightArrow" : "esperar 1 LeftArrow");
+		Partida.Orden ("esperar 1 " + tecla);
+	}
+
+	static System.Collections.Generic.List<Color> Colores (int frames)
+	{
+		var colores = new System.Collections.Generic.List<Color> ();
+		for (int i = 0; i < frames; i++) {
+			Partida.Orden ("esperar 1");
+			colores.Add (Partida.De<MeshRenderer> ("NuevaBarra").sharedMaterial.color);
+		}
+		return colores;
+	}
+
 	[Fact]
 	public void ConDosPotenciadoresLaBarraAlternaDosColoresYConTresPasaPorLosTres ()
 	{
-		Partida.Empezar ("Nivel 1");
-		Memoriadepotenciadores.EfectoDeParada = Memoriadepotenciadores.EfectoDeDisparo = true;
-		var colores = new System.Collections.Generic.List<Color> ();
-		for (int i = 0; i < 160; i++) {
-			Partida.Orden ("esperar 1");
-			colores.Add (Partida.De<MeshRenderer> ("NuevaBarra").sharedMaterial.color);
-		}
-		Assert.Equal (Color.yellow, colores [0]);
+		Partida.Empezar ("Nivel 12");
+		// The ball glances off Bloqueparar's side and flies off while its pickup falls.
+		Lanzar (-1.6f, "LeftAlt");
+		Seguir ("EfectoParar(Clone)", () => Memoriadepotenciadores.EfectoDeParada);
+		Seguir ("Pelota", () => Pelota.PorDisparar);
+		Lanzar (5.6f, "LeftAlt");
+		Seguir ("Pelota", () => Pelota.PorDisparar);
+		// A pickup that falls on the waiting ball bounces off it, so the paddle takes it beside the ball.
+		Seguir ("EfectoDisparo(Clone)", () => Memoriadepotenciadores.EfectoDeDisparo, 1.5f);
+		var colores = Colores (160);
 		Assert.Contains (colores, c => c.g < 0.02f);
-		Assert.Equal (Color.yellow.g, colores [154].g, 1);
+		Assert.Contains (colores, c => c.g > 0.9f);
 		Assert.DoesNotContain (colores, c => c.b > 0.5f);
-		Memoriadepotenciadores.EfectoDeVelocidad = true;
-		colores.Clear ();
-		for (int i = 0; i < 240; i++) {
-			Partida.Orden ("esperar 1");
-			colores.Add (Partida.De<MeshRenderer> ("NuevaBarra").sharedMaterial.color);
-		}
+		Lanzar (-12.5f, "LeftAlt");
+		Seguir ("Pelota", () => Pelota.PorDisparar);
+		Seguir ("EfectoVelocidad(Clone)", () => Memoriadepotenciadores.EfectoDeVelocidad, 1.5f);
+		colores = Colores (240);
 		Assert.Contains (colores, c => c.b > 0.98f && c.g < 0.02f);
 		Assert.Contains (colores, c => c.b < 0.02f && c.g < 0.02f);
 		Assert.Contains (colores, c => c.g > 0.9f);
+		Assert.Equal (3, Vidas.vidas);
 	}
 
 	[Fact]
