@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ProBuilder2.Common;
 using ProBuilder2.Examples;
 using UnityEngine;
 using UnityEngine.UI;
@@ -99,9 +100,13 @@ public static class Inicio
 			foreach (var go in Motor.Activos ()) {
 				var renderer = go.GetComponent<MeshRenderer> ();
 				var texto = go.GetComponent<Text> ();
+				var luz = go.GetComponent<Light> ();
+				var malla = go.GetComponent<pb_Object> ();
 				Console.WriteLine (go.name + " " + go.transform.position + " escala " + go.transform.lossyScale
+					+ (Mathf.Abs (go.transform.rotation.w) < 1f ? " giro " + go.transform.rotation : "")
 					+ (renderer != null && renderer.sharedMaterial != null ? " color " + renderer.sharedMaterial.color : "")
-					+ (texto != null ? " texto \"" + texto.text + "\"" : ""));
+					+ (texto != null ? " texto \"" + texto.text + "\"" : "") + (luz != null ? " intensidad " + luz.intensity : "")
+					+ (malla != null ? string.Concat (malla.mostrados.Select ((c, i) => c.Equals (Color.white) ? "" : " vértice " + malla.vertices [i] + " " + c).Distinct ()) : ""));
 			}
 			break;
 		default:

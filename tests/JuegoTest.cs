@@ -15,13 +15,12 @@ public class JuegoTest
 		Assert.Equal (4f, Partida.Donde ("Pelota").x, 3);
 		Partida.Orden ("esperar 40 RightArrow");
 		Assert.Equal (12.5f, Partida.Donde ("Barra").x, 3);
-		Partida.Orden ("esperar 1 LeftAlt", "esperar 53 LeftArrow");
-		Memoriadepotenciadores.EfectoDeDisparo = true;
-		Partida.Orden ("esperar 1 LeftControl");
+		Partida.Empezar ("Nivel 5");
+		Partida.Orden ("esperar 1 LeftControl", "esperar 17 LeftArrow", "esperar 50", "esperar 1 LeftControl");
 		Assert.True (Partida.Dijo ("sonido Barra: Disparo"));
-		Assert.NotNull (GameObject.Find ("Bolt(Clone)"));
-		Partida.Orden ("esperar 30");
-		Assert.Equal (1, Puntos.puntos);
+		var bolt = GameObject.Find ("Bolt(Clone)");
+		Partida.Orden ("esperar 5");
+		Assert.True (bolt.transform.position.y > 4);
 		Partida.SinExcepciones ();
 	}
 
@@ -61,7 +60,8 @@ public class JuegoTest
 		Partida.Empezar ("Nivel 2");
 		Partida.Golpear ("Bloque2golpes");
 		Assert.Equal (0, Puntos.puntos);
-		Partida.Golpear ("Bloque(Clone)");
+		Object.Instantiate (Partida.De<Barra> ("Barra").Bolt, Partida.Donde ("Bloque(Clone)") - new Vector3 (0, 0.7f, 0), Quaternion.Euler (270, 0, 0));
+		Partida.Orden ("esperar 10");
 		Assert.Equal (2, Puntos.puntos);
 		Partida.Empezar ("Nivel 11");
 		Partida.Orden ("esperar 60");
@@ -73,17 +73,6 @@ public class JuegoTest
 		Partida.Golpear (GameObject.Find ("Bloquerojo(Clone)") != null ? "Bloquerojo(Clone)" : "Bloqueinstanciado(Clone)");
 		Assert.Equal (5, Puntos.puntos);
 		Assert.True (Partida.Dijo ("texto NivelCompletado: Nivel completado"));
-	}
-
-	[Fact]
-	public void LaParadaRecogeLaPelotaEnLaBarra ()
-	{
-		Partida.Empezar ("Nivel 3");
-		Memoriadepotenciadores.EfectoDeParada = true;
-		Partida.Orden ("esperar 1 LeftControl", "esperar 20 LeftArrow", "esperar 15");
-		Assert.True (Pelota.PorDisparar);
-		Assert.True (Partida.De<Rigidbody> ("Pelota").isKinematic);
-		Assert.Equal (Partida.Donde ("Disparo").ToString (), Partida.Donde ("Pelota").ToString ());
 	}
 
 	[Fact]
@@ -131,25 +120,6 @@ public class JuegoTest
 		Assert.Equal (Color.white, Partida.De<MeshRenderer> ("NuevaBarra").sharedMaterial.color);
 	}
 
-	// Moves the paddle each frame under the named object, desvio to its left, until hecho holds.
-	static void Seguir (string nombre, System.Func<bool> hecho, float desvio = 0)
-	{
-		for (int i = 0; i < 500 && !hecho (); i++) {
-			var objeto = GameObject.Find (nombre);
-			float dx = objeto == null ? 0 : objeto.transform.position.x - desvio - Partida.Donde ("Barra").x;
-			Partida.Orden (dx > 0.3f ? "esperar 1 RightArrow" : dx < -0.3f ? "esperar 1 LeftArrow" : "esperar 1");
-		}
-		Assert.True (hecho ());
-	}
-
-	// Carries the waiting ball to x and launches it with the key.
-	static void Lanzar (float x, string tecla)
-	{
-		for (float dx; System.Math.Abs (dx = x - Partida.Donde ("Barra").x) > 0.2f; )
-			Partida.Orden (dx > 0 ? "esperar 1 RightArrow" : "esperar 1 LeftArrow");
-		Partida.Orden ("esperar 1 " + tecla);
-	}
-
 	static System.Collections.Generic.List<Color> Colores (int frames)
 	{
 		var colores = new System.Collections.Generic.List<Color> ();
@@ -165,20 +135,22 @@ public class JuegoTest
 	{
 		Partida.Empezar ("Nivel 12");
 		// The ball glances off Bloqueparar's side and flies off while its pickup falls.
-		Lanzar (-1.6f, "LeftAlt");
-		Seguir ("EfectoParar(Clone)", () => Memoriadepotenciadores.EfectoDeParada);
-		Seguir ("Pelota", () => Pelota.PorDisparar);
-		Lanzar (5.6f, "LeftAlt");
-		Seguir ("Pelota", () => Pelota.PorDisparar);
+		Partida.Lanzar (-1.6f, "LeftAlt");
+		Partida.Seguir ("EfectoParar(Clone)", () => Memoriadepotenciadores.EfectoDeParada);
+		Partida.Seguir ("Pelota", () => Pelota.PorDisparar);
+		Assert.True (Partida.De<Rigidbody> ("Pelota").isKinematic);
+		Assert.Equal (Partida.Donde ("Disparo").ToString (), Partida.Donde ("Pelota").ToString ());
+		Partida.Lanzar (5.6f, "LeftAlt");
+		Partida.Seguir ("Pelota", () => Pelota.PorDisparar);
 		// A pickup that falls on the waiting ball bounces off it, so the paddle takes it beside the ball.
-		Seguir ("EfectoDisparo(Clone)", () => Memoriadepotenciadores.EfectoDeDisparo, 1.5f);
+		Partida.Seguir ("EfectoDisparo(Clone)", () => Memoriadepotenciadores.EfectoDeDisparo, 1.5f);
 		var colores = Colores (160);
 		Assert.Contains (colores, c => c.g < 0.02f);
 		Assert.Contains (colores, c => c.g > 0.9f);
 		Assert.DoesNotContain (colores, c => c.b > 0.5f);
-		Lanzar (-12.5f, "LeftAlt");
-		Seguir ("Pelota", () => Pelota.PorDisparar);
-		Seguir ("EfectoVelocidad(Clone)", () => Memoriadepotenciadores.EfectoDeVelocidad, 1.5f);
+		Partida.Lanzar (-12.5f, "LeftAlt");
+		Partida.Seguir ("Pelota", () => Pelota.PorDisparar);
+		Partida.Seguir ("EfectoVelocidad(Clone)", () => Memoriadepotenciadores.EfectoDeVelocidad, 1.5f);
 		colores = Colores (240);
 		Assert.Contains (colores, c => c.b > 0.98f && c.g < 0.02f);
 		Assert.Contains (colores, c => c.b < 0.02f && c.g < 0.02f);
@@ -202,7 +174,9 @@ public class JuegoTest
 	public void SinVidasSeAcabaLaPartidaYVuelveAPortada ()
 	{
 		Partida.Empezar ("Nivel 4");
-		Vidas.vidas = 0;
+		for (int i = 0; i < 3; i++) Partida.Orden ("esperar 1 LeftAlt", "esperar 110");
+		Assert.Equal (0, Vidas.vidas);
+		Assert.False (Partida.Dijo ("texto Muerte: Has perdido"));
 		Partida.Orden ("esperar 1 LeftAlt", "esperar 110");
 		Assert.True (Partida.Dijo ("texto Muerte: Has perdido"));
 		Assert.True (Partida.Dijo ("sonido Gestor del juego: Perdido"));

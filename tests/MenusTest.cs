@@ -14,6 +14,7 @@ public class MenusTest
 		var luz = Partida.De<Light> ("Directional Light");
 		Partida.Orden ("esperar 1 Escape", "esperar 110");
 		Assert.Equal (0f, Time.timeScale);
+		Assert.True (Partida.Dijo ("pausa Música"));
 		Assert.False (musica.isPlaying);
 		Assert.NotNull (GameObject.Find ("ConfirmaciónSalida"));
 		Assert.NotNull (GameObject.Find ("Reiniciar"));
@@ -38,13 +39,12 @@ public class MenusTest
 		Partida.Empezar ("Nivel 4");
 		Assert.True (Partida.Dijo ("sonido Música: SnakeWay"));
 		Partida.Empezar ("Nivel 9");
-		var musica = Partida.De<AudioSource> ("Música");
 		Partida.Orden ("esperar 1 LeftControl", "esperar 14");
 		Assert.True (Partida.Dijo ("sonido Pelota: Punto"));
-		Assert.Equal (1.5f, musica.pitch);
+		Assert.True (Partida.Dijo ("tono Música: 1.5"));
 		Partida.Orden ("esperar 100");
 		Assert.True (Partida.Dijo ("sonido Pelota: Muerte"));
-		Assert.Equal (1f, musica.pitch);
+		Assert.True (Partida.Dijo ("tono Música: 1"));
 	}
 
 	[Fact]

@@ -22,10 +22,7 @@ public class NivelesTest
 	{
 		Partida.Empezar ("Nivel 10");
 		Partida.Orden ("esperar 51");
-		var cerveza = GameObject.Find ("Cerveza(Clone)");
-		GameObject.Find ("Barra").transform.position = new Vector3 (cerveza.transform.position.x + 1.5f, 2, 0);
-		Partida.Orden ("esperar 80");
-		Assert.Equal (2, Vidas.vidas);
+		Partida.Seguir ("Cerveza(Clone)", () => Vidas.vidas == 2, 1.5f);
 		Partida.Golpear ("toretebasico");
 		Assert.Equal (3, Puntos.puntos);
 		Partida.Empezar ("Nivel 14");

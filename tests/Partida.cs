@@ -43,5 +43,24 @@ static class Partida
 		Orden ("esperar 3");
 	}
 
+	// Moves the paddle each frame under the named object, desvio to its left, until hecho holds.
+	public static void Seguir (string nombre, Func<bool> hecho, float desvio = 0)
+	{
+		for (int i = 0; i < 500 && !hecho (); i++) {
+			var objeto = GameObject.Find (nombre);
+			float dx = objeto == null ? 0 : objeto.transform.position.x - desvio - Donde ("Barra").x;
+			Orden (dx > 0.3f ? "esperar 1 RightArrow" : dx < -0.3f ? "esperar 1 LeftArrow" : "esperar 1");
+		}
+		Assert.True (hecho ());
+	}
+
+	// Carries the waiting ball to x and launches it with the key.
+	public static void Lanzar (float x, string tecla)
+	{
+		for (float dx; Math.Abs (dx = x - Donde ("Barra").x) > 0.2f; )
+			Orden (dx > 0 ? "esperar 1 RightArrow" : "esperar 1 LeftArrow");
+		Orden ("esperar 1 " + tecla);
+	}
+
 	public static void SinExcepciones () { Assert.DoesNotContain (Salida, l => l.StartsWith ("excepcion")); }
 }

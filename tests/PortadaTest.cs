@@ -9,12 +9,13 @@ public class PortadaTest
 	[Fact]
 	public void ElPrimerToqueReiniciaLaPartidaYMuestraLosBotones ()
 	{
-		Partida.Empezar ();
-		Assert.True (Partida.Dijo ("sonido Música: Portal"));
-		Assert.Equal ("Record: 0", Partida.De<Text> ("Puntos").text);
+		Partida.Empezar ("Nivel 1");
+		Partida.Orden ("esperar 25 LeftArrow", "esperar 1 LeftControl", "esperar 140", "esperar 1 LeftAlt", "esperar 110");
+		Assert.Equal (2, Vidas.vidas);
+		Partida.Orden ("esperar 1 Escape", "esperar 1 S", "esperar 1");
+		Assert.Equal ("sonido Música: Portal", Partida.Salida.Last (l => l.StartsWith ("sonido Música")));
+		Assert.Equal ("Record: 1", Partida.De<Text> ("Puntos").text);
 		Assert.Null (GameObject.Find ("Nivel 1"));
-		Puntos.puntos = 7;
-		Vidas.vidas = 1;
 		Partida.Orden ("esperar 1 LeftControl");
 		Assert.Equal (0, Puntos.puntos);
 		Assert.Equal (3, Vidas.vidas);
@@ -42,9 +43,8 @@ public class PortadaTest
 	[Fact]
 	public void LasFlechasPasanLasPaginasDeNiveles ()
 	{
-		Partida.Empezar ();
-		Siguientenivel.NumeroNivelActual = 7;
-		Partida.Orden ("esperar 1 LeftControl", "esperar 1");
+		Partida.Empezar ("Nivel 7");
+		Partida.Orden ("esperar 1 Escape", "esperar 1 S", "esperar 1 LeftControl", "esperar 1");
 		Assert.False (Partida.De<Button> ("VerNivel1").interactable);
 		Partida.Orden ("clic VerNivel7");
 		Assert.True (Partida.Dijo ("animacion Niveles: Pulsaderecha"));

@@ -32,6 +32,8 @@ namespace ProBuilder2.Common
 		public Vector3[] vertices;
 		public pb_IntArray[] sharedIndices;
 		public Color[] colors;
+		// The colours the mesh shows, as of the last Refresh or RefreshColors.
+		public Color[] mostrados = new Color[0];
 
 		// Built from quads of four vertices each; vertices at one position share an index group.
 		internal static pb_Object Crear (string nombre, List<Vector3[]> quads)
@@ -57,10 +59,10 @@ namespace ProBuilder2.Common
 
 		public void SetColors (Color[] nuevos) { colors = nuevos.ToArray (); }
 
-		// There is no mesh to rebuild: faces, vertices and colours are already the object's state.
+		// Faces and vertices are already the object's state; the colours reach the mesh on a refresh.
 		public void ToMesh () { }
-		public void Refresh (RefreshMask mask) { }
-		public void RefreshColors () { }
+		public void Refresh (RefreshMask mask) { RefreshColors (); }
+		public void RefreshColors () { mostrados = colors.ToArray (); }
 	}
 
 	public static class pb_ShapeGenerator

@@ -41,6 +41,8 @@ namespace UnityEngine
 		public float x, y, z, w;
 		public Quaternion (float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 
+		public override string ToString () { return string.Format ("({0:0.##}, {1:0.##}, {2:0.##}, {3:0.##})", x, y, z, w); }
+
 		public static Quaternion identity { get { return new Quaternion (0, 0, 0, 1); } }
 
 		static Quaternion Eje (float grados, float ex, float ey, float ez)

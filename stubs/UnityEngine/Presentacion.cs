@@ -17,7 +17,12 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool loop;
-		public float pitch = 1f;
+		float tono = 1f;
+		public float pitch
+		{
+			get { return tono; }
+			set { if (value != tono) Motor.Mostrar ("tono " + name + ": " + value); tono = value; }
+		}
 		public bool isPlaying { get; private set; }
 
 		public void Play ()
@@ -25,7 +30,7 @@ namespace UnityEngine
 			isPlaying = true;
 			Motor.Mostrar ("sonido " + name + ": " + (clip == null ? "" : clip.name));
 		}
-		public void Pause () { isPlaying = false; }
+		public void Pause () { isPlaying = false; Motor.Mostrar ("pausa " + name); }
 		public void Stop () { isPlaying = false; }
 	}
 
