@@ -48,8 +48,7 @@ static class Partida
 	{
 		for (int i = 0; i < 500 && !hecho (); i++) {
 			var objeto = GameObject.Find (nombre);
-			float dx = objeto == null ? 0 : objeto.transform.position.x - desvio - Donde ("Barra").x;
-			Orden (dx > 0.3f ? "esperar 1 RightArrow" : dx < -0.3f ? "esperar 1 LeftArrow" : "esperar 1");
+			Orden (Hacia (objeto == null ? 0 : objeto.transform.position.x - desvio - Donde ("Barra").x, 0.3f));
 		}
 		Assert.True (hecho ());
 	}
@@ -58,8 +57,14 @@ static class Partida
 	public static void Lanzar (float x, string tecla)
 	{
 		for (float dx; Math.Abs (dx = x - Donde ("Barra").x) > 0.2f; )
-			Orden (dx > 0 ? "esperar 1 RightArrow" : "esperar 1 LeftArrow");
+			Orden (Hacia (dx, 0.2f));
 		Orden ("esperar 1 " + tecla);
+	}
+
+	// One frame with the arrow toward dx held, or none held within margen.
+	static string Hacia (float dx, float margen)
+	{
+		return dx > margen ? "esperar 1 RightArrow" : dx < -margen ? "esperar 1 LeftArrow" : "esperar 1";
 	}
 
 	public static void SinExcepciones () { Assert.DoesNotContain (Salida, l => l.StartsWith ("excepcion")); }
