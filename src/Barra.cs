@@ -16,6 +16,7 @@ public class Barra : MonoBehaviour {
     public static float Limiteinferior;
     private Vector3 PosicionInicial;
     private Vector3 TamañoInicial;
+    private float VelocidadInicial;
     public float Limitesnivel;
     public ElementoInteractivo botonizquierda;
     public ElementoInteractivo botonderecha;
@@ -39,6 +40,7 @@ public class Barra : MonoBehaviour {
         pantalladerecha = GameObject.Find("ImageDerecha").GetComponent<ElementoInteractivo>();
         PosicionInicial = transform.position;
         TamañoInicial = transform.localScale;
+        VelocidadInicial = velocidad;
         // Limits come from scene objects by name and are shared statically with the ball and
         // spawner.
         Limitederecho= GameObject.Find("Columna derecha").GetComponent<Transform>().position.x;
@@ -67,18 +69,17 @@ public class Barra : MonoBehaviour {
     {
         transform.position = PosicionInicial;
         transform.localScale = TamañoInicial;
-        // Undoes the 1.5x boost only when it was applied, so velocidad goes back to its base
-        // value.
+        // Undoes the boost only when it was applied, so velocidad goes back to its base value
+        // however many times it was multiplied.
         if(Velocidadcambiada)
-        velocidad = velocidad / 1.5f;
+        velocidad = VelocidadInicial;
         Velocidadcambiada = false;
     }
 
     public void CambiarVelocidad()
     {
         Velocidadcambiada = true;
-        // Every call multiplies again, so two calls give 2.25x while Reset divides only once by
-        // 1.5.
+        // Every call multiplies again, so two calls give 2.25x until Reset.
         velocidad = velocidad * 1.5f;
     }
 
@@ -110,9 +111,9 @@ public class Barra : MonoBehaviour {
 
     void ReproduceSonidoDisparo(AudioClip sonido)
     {
-        audiosource.clip = sonido;
-        audiosource.loop = false;
-        audiosource.Play();
+        audiosource2.clip = sonido;
+        audiosource2.loop = false;
+        audiosource2.Play();
     }
 
 

@@ -105,12 +105,12 @@ public class JuegoTest
 		Partida.Empezar ("Nivel 1");
 		var bloque = Partida.De<Bloques> ("Bloque");
 		var barra = Partida.De<Barra> ("Barra");
-		foreach (var efecto in new[] { bloque.efectoparar, bloque.efectodisparo, bloque.EfectoVelocidad, bloque.efectotamaño }) {
+		foreach (var efecto in new[] { bloque.efectoparar, bloque.efectodisparo, bloque.EfectoVelocidad, bloque.EfectoVelocidad, bloque.efectotamaño }) {
 			Object.Instantiate (efecto, new Vector3 (1.5f, 6, 0), Quaternion.identity);
 			Partida.Orden ("esperar 30");
 		}
 		Assert.True (Memoriadepotenciadores.EfectoDeParada && Memoriadepotenciadores.EfectoDeDisparo && Memoriadepotenciadores.EfectoDeVelocidad);
-		Assert.Equal (30f, barra.velocidad, 3);
+		Assert.Equal (45f, barra.velocidad, 3);
 		Assert.Equal (4.8f, barra.transform.localScale.x, 3);
 		Partida.Orden ("esperar 1 LeftAlt", "esperar 110");
 		Assert.Equal (2, Vidas.vidas);
