@@ -35,9 +35,9 @@ public class Musica : MonoBehaviour {
 			Destroy (gameObject);
 			Debug.LogWarning ("Musica instanciado por segunda vez");
 		}
-		// Also runs on a copy that is about to be destroyed, which then plays its track until it
-		// is removed at the end of the frame.
-		Seleccióndepista();
+		// A copy hands the scene's track to the shared player, which keeps playing after the copy
+		// is removed.
+		Musica.musica.Seleccióndepista();
 	}
 
 	public void NoDestruir () { 

@@ -25,8 +25,13 @@ public class MenusTest
 		Assert.Null (GameObject.Find ("ConfirmaciónSalida"));
 		Assert.Null (GameObject.Find ("Reiniciar"));
 		Assert.True (luz.intensity >= 1f);
-		Partida.Orden ("esperar 1 Escape", "esperar 1 S", "esperar 1");
+		Partida.Orden ("esperar 1 Escape", "esperar 1 S");
+		// Portada's own Música is a copy: the kept player takes its track and the copy stays silent.
+		var copia = Motor.Activos ().Last (g => g.name == "Música").GetComponent<AudioSource> ();
+		Partida.Orden ("esperar 1");
 		Assert.Equal ("Portada", Partida.Escena);
+		Assert.Equal ("Portal", musica.clip.name);
+		Assert.False (copia.isPlaying);
 		Assert.Equal (1f, Time.timeScale);
 		Partida.Orden ("esperar 1 Escape");
 		Assert.True (Motor.Terminado);
