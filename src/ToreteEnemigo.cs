@@ -111,9 +111,8 @@ public class ToreteEnemigo : MonoBehaviour {
 			float Distancia1 = Vector3.Distance (gameObject.transform.position, Pelota.transform.position);
 			yield return new WaitForSeconds(0.05f);
 			float Distancia2 = Vector3.Distance (gameObject.transform.position, Pelota.transform.position);
-			// Another Alejarse is started on every sample that matches, so several can run at once
-			// while the ball keeps closing in.
-			if (Distancia1 > Distancia2 && Distancia1 < 3f) {
+			// Alejarse starts once; later samples with the ball still closing in leave it running.
+			if (Distancia1 > Distancia2 && Distancia1 < 3f && !movimientoalejarse) {
 				movimientoavanzado = false;
 				movimientoalejarse = true;
 				StartCoroutine (Alejarse ());
@@ -169,6 +168,8 @@ public class ToreteEnemigo : MonoBehaviour {
 			break;
 		case ("toreteavanzado"):
 			if (collider.gameObject.name == "Pelota" || collider.gameObject.name == "Bolt(Clone)") {
+				// Stops the distance check too, so tracking never restarts over the fall.
+				StopAllCoroutines ();
 				movimientoavanzado = false;
 				rbtorete.useGravity = true;
 			}

@@ -29,6 +29,11 @@ public class NivelesTest
 		Partida.Orden ("esperar 60");
 		Partida.Golpear ("toreteavanzado");
 		Assert.True (Partida.De<Rigidbody> ("toreteavanzado").useGravity);
+		float x = Partida.Donde ("toreteavanzado").x;
+		Partida.Orden ("esperar 20 RightArrow");
+		Assert.Equal (x, Partida.Donde ("toreteavanzado").x, 3);
+		Partida.Orden ("esperar 40");
+		Assert.Equal (5, Puntos.puntos);
 	}
 
 	[Fact]
