@@ -46,6 +46,7 @@ public class Salirdeljuego : MonoBehaviour {
 				textoSalir.SetActive (false);
 				textoReiniciar.SetActive (false);
 				confirmacionmenu = false;
+				StopAllCoroutines ();
 				StartCoroutine ("EncenderLuz");
 				Musica.musica.audiosource.Play ();
 			}
@@ -74,6 +75,7 @@ public class Salirdeljuego : MonoBehaviour {
 			textoSalir.SetActive(true);
 			textoReiniciar.SetActive (true);
 			confirmacionmenu = true;
+			StopAllCoroutines ();
 			StartCoroutine ("ApagarLuz");
 			Musica.musica.audiosource.Pause ();
 		}
@@ -82,14 +84,14 @@ public class Salirdeljuego : MonoBehaviour {
 			textoSalir.SetActive (false);
 			textoReiniciar.SetActive(false);
 			confirmacionmenu = false;
+			StopAllCoroutines ();
 			StartCoroutine ("EncenderLuz");
 			Musica.musica.audiosource.Play ();
 		}
 	}
 
 	/// <summary>
-	/// Runs about 100 frames from intensity 1 down to 0; opening and closing quickly can leave both
-	/// fades running against each other.
+	/// Runs about 100 frames from intensity 1 down to 0; each fade stops the other before it starts.
 	/// </summary>
 	IEnumerator ApagarLuz (){
 		while (luz.intensity > 0) {

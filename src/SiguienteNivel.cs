@@ -27,8 +27,8 @@ public class Siguientenivel : MonoBehaviour {
 
 
 		// On the title screen NombreSiguienteNivel keeps its previous value before this check
-		// runs.
-		if (!SceneListCheck.Has (NombreSiguienteNivel)) {
+		// runs, or none at all on the first start, which also means Portada.
+		if (NombreSiguienteNivel == null || !SceneListCheck.Has (NombreSiguienteNivel)) {
 			NombreSiguienteNivel = "Portada";
 		} else {
 			Musica.musica.Seleccióndepista (); // Cambia la pista cuando cambia de nivel.
