@@ -42,13 +42,8 @@ public class Salirdeljuego : MonoBehaviour {
 			if(Input.GetKeyDown (KeyCode.S)){
 				Salir();
 			}else if(Input.GetKeyDown (KeyCode.V)){
-				Time.timeScale = 1;
-				textoSalir.SetActive (false);
-				textoReiniciar.SetActive (false);
-				confirmacionmenu = false;
-				StopAllCoroutines ();
-				StartCoroutine ("EncenderLuz");
-				Musica.musica.audiosource.Play ();
+				// The menu is open, so Menú resumes the game as Escape does.
+				Menú ();
 			}
 		}
 	}
