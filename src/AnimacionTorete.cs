@@ -17,10 +17,10 @@ public class AnimacionTorete : MonoBehaviour {
 	
 	}
 
-	void OnCollisionEnter (Collision name){
+	void OnCollisionEnter (Collision otro){
 
 		// Matched by object name, so only an object named exactly Pelota counts.
-		if (name.gameObject.name == "Pelota") {
+		if (otro.gameObject.name == "Pelota") {
 			
 			ToreteCaraVomito.SetTrigger ("ToreteGolpeado");
 

@@ -26,10 +26,10 @@ public class Bloques : MonoBehaviour {
     /// Only the ball or a player shot named "Bolt(Clone)" breaks blocks; the behaviour is chosen by
     /// the object's name.
     /// </summary>
-    void OnCollisionEnter(Collision nombre)
+    void OnCollisionEnter(Collision otro)
     {
 
-        if (nombre.gameObject.name == "Pelota" || nombre.gameObject.name == "Bolt(Clone)")
+        if (otro.gameObject.name == "Pelota" || otro.gameObject.name == "Bolt(Clone)")
         {
             if (name == "Bloque2golpes")
             {

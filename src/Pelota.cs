@@ -51,12 +51,12 @@ public class Pelota : MonoBehaviour {
         }
     }
    
-    void OnCollisionEnter (Collision nombre)
+    void OnCollisionEnter (Collision otro)
     {
 
         // With the stop power-up on, touching the paddle brings the ball back onto it ready to
         // launch again.
-        if(nombre.gameObject.name=="Barra"&& Memoriadepotenciadores.EfectoDeParada == true)
+        if(otro.gameObject.name=="Barra"&& Memoriadepotenciadores.EfectoDeParada == true)
 
             ResetEfecto();
 

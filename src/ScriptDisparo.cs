@@ -8,13 +8,13 @@ public class ScriptDisparo: MonoBehaviour {
 	void Awake(){
 		vidas = GameObject.Find("Gestor del juego").GetComponent<Vidas>();
 	}
-	void OnCollisionEnter(Collision nombre){
+	void OnCollisionEnter(Collision otro){
 		if (gameObject.name == "Bolt(Clone)") {
 			Destroy (gameObject);
 		}
 		else if (name == "BoltEnemy(Clone)") {
 			Destroy (gameObject);
-			if (nombre.gameObject.name == "Barra") {
+			if (otro.gameObject.name == "Barra") {
 				vidas.PerderVida ();
 			}
 		}

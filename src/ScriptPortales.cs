@@ -7,7 +7,7 @@ public class ScriptPortales: MonoBehaviour {
 	Rigidbody pelotarigid;
 	Rigidbody disparorigid;
 	public Rigidbody rigid;
-	Collider objeto1;
+	Collider objetoentrante;
 	void Awake()
 	{
 		Portal1 = GameObject.Find("Portal1");
@@ -19,7 +19,7 @@ public class ScriptPortales: MonoBehaviour {
 	{
 		// Only the ball and player bolts teleport; velocity is captured before any repositioning.
 		if (objeto.gameObject.name == "Pelota" || objeto.gameObject.name == "Bolt(Clone)") {
-			objeto1 = objeto;
+			objetoentrante = objeto;
 			velocidadobjeto = objeto.gameObject.GetComponent<Rigidbody> ().velocity;
 			if (objeto.gameObject.name == "Bolt(Clone)") {
 				disparorigid = objeto.gameObject.GetComponent<Rigidbody> ();
@@ -35,7 +35,7 @@ public class ScriptPortales: MonoBehaviour {
 						// lands clear of the destination portal's trigger.
 						objeto.transform.position = new Vector3 (Portal2.transform.position.x + 1.4f, Portal2.transform.position.y, Portal2.transform.position.z);
 					} else if(velocidadobjeto.x <0f){
-						objeto.transform.position = new Vector3 (Portal2.transform.position.x - 1.4f, Portal2.transform.position.y, Portal2.transform.position.z);;
+						objeto.transform.position = new Vector3 (Portal2.transform.position.x - 1.4f, Portal2.transform.position.y, Portal2.transform.position.z);
 					}
 					break;
 				case ("PortalHorizontal"):
@@ -82,7 +82,7 @@ public class ScriptPortales: MonoBehaviour {
 	/// swapped so horizontal motion becomes vertical.
 	/// </summary>
 	void VerticalAHorizontal(GameObject PortalSalida){
-		if (objeto1.gameObject.name == "Pelota") {
+		if (objetoentrante.gameObject.name == "Pelota") {
 			rigid = pelotarigid;
 		} else {
 			rigid = disparorigid;
@@ -90,14 +90,14 @@ public class ScriptPortales: MonoBehaviour {
 			// The sign of the new y depends on the incoming x; e.g. velocity (3,4) leaving a
 			// layer-18 portal becomes (4,-3).
 			if (PortalSalida.layer == 18) {
-				objeto1.transform.position = new Vector3(PortalSalida.transform.position.x, PortalSalida.transform.position.y-1.4f, PortalSalida.transform.position.z);
+				objetoentrante.transform.position = new Vector3(PortalSalida.transform.position.x, PortalSalida.transform.position.y-1.4f, PortalSalida.transform.position.z);
 				if (rigid.velocity.x < 0) {
 					rigid.velocity = new Vector3 (rigid.velocity.y, rigid.velocity.x, 0);
 				} else {
 					rigid.velocity = new Vector3 (rigid.velocity.y, -rigid.velocity.x, 0);
 				}
 			} else {
-				objeto1.transform.position = new Vector3(PortalSalida.transform.position.x, PortalSalida.transform.position.y+1.4f, PortalSalida.transform.position.z);
+				objetoentrante.transform.position = new Vector3(PortalSalida.transform.position.x, PortalSalida.transform.position.y+1.4f, PortalSalida.transform.position.z);
 				if(rigid.velocity.x < 0){
 					rigid.velocity = new Vector3 (rigid.velocity.y, -rigid.velocity.x, 0);
 				} else{
@@ -109,8 +109,8 @@ public class ScriptPortales: MonoBehaviour {
 	/// Bolts are turned 90 degrees about y so their model matches the new direction; the ball is
 	/// not rotated.
 	/// </summary>
-	void HorizontalAVertical(GameObject PortalSalida2){
-		if (objeto1.gameObject.name == "Pelota") {
+	void HorizontalAVertical(GameObject PortalSalida){
+		if (objetoentrante.gameObject.name == "Pelota") {
 			rigid = pelotarigid;
 		} else {
 			rigid = disparorigid;
@@ -118,8 +118,8 @@ public class ScriptPortales: MonoBehaviour {
 		}
 			// Layer 19 exits to the right of the portal, otherwise to the left; e.g. (3,-4) on
 			// layer 19 becomes (4,3).
-			if (PortalSalida2.layer == 19){
-				objeto1.transform.position = new Vector3(PortalSalida2.transform.position.x + 1.4f, PortalSalida2.transform.position.y, PortalSalida2.transform.position.z);
+			if (PortalSalida.layer == 19){
+				objetoentrante.transform.position = new Vector3(PortalSalida.transform.position.x + 1.4f, PortalSalida.transform.position.y, PortalSalida.transform.position.z);
 				if (rigid.velocity.y < 0) {
 					rigid.velocity = new Vector3 (-rigid.velocity.y, rigid.velocity.x,0);
 				} else {
@@ -127,7 +127,7 @@ public class ScriptPortales: MonoBehaviour {
 				}
 			}
 			else {
-				objeto1.transform.position = new Vector3(PortalSalida2.transform.position.x - 1.4f, PortalSalida2.transform.position.y, PortalSalida2.transform.position.z);
+				objetoentrante.transform.position = new Vector3(PortalSalida.transform.position.x - 1.4f, PortalSalida.transform.position.y, PortalSalida.transform.position.z);
 				if(rigid.velocity.y < 0){
 					rigid.velocity = new Vector3 (rigid.velocity.y , rigid.velocity.x ,0);
 				} else{
