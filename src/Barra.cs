@@ -86,10 +86,8 @@ public class Barra : MonoBehaviour {
     public void AumentarTamaño()
     {
         Tamañoaumentado = true;
-    var gameobject= GetComponent<Transform>().localScale.x;
         // Scale grows by 20% per call, from 1 to 1.2 to 1.44; Reset restores the starting size.
-        var resultado = gameobject * 1.2f;
-        transform.localScale = new Vector3 (resultado, transform.localScale.y, transform.localScale.z);
+        transform.localScale = new Vector3 (transform.localScale.x * 1.2f, transform.localScale.y, transform.localScale.z);
     }
 
     public void SonidoPotenciador()

@@ -93,8 +93,6 @@ public class Bloquecélula : MonoBehaviour {
     }
 
     IEnumerator Crecimiento() {
-        // ejevertical never changes, so the second branch is simply the horizontal case.
-        bool ejevertical = true;
         while (true)
         {
             if (Crecimientohorizontal==false)
@@ -113,7 +111,7 @@ public class Bloquecélula : MonoBehaviour {
                     InstanciarBloquesHijos();
                 }
             }
-            else if (Crecimientohorizontal == ejevertical) {
+            else if (Crecimientohorizontal) {
                 if (transform.localScale.x < 4f)
                 {
                     transform.localScale += new Vector3(velocidaddecrecimientoajustada, 0, 0);

@@ -155,8 +155,6 @@ public class Explicación : MonoBehaviour {
 		
 		BotonExplicacion.SetActive (true);
 
-		BotonExplicacion.SetActive (true);
-
 		Textoexplicacion.text = "Láser.\n Se vuelve rojo y material cuando un objeto sólido lo cruza.";
 				
 	}

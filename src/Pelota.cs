@@ -114,13 +114,6 @@ public class Pelota : MonoBehaviour {
 
                 PorDisparar = false;
             }
-
-
-            var prueba = gameObject.transform.position.z;
-            if (prueba != 0)
-            {
-                prueba = 0;
-            }
         }
     }
 

@@ -30,8 +30,6 @@ public static class SceneListCheck {
 		// Every listed character becomes an underscore, so "Nivel 3" is looked up as Nivel_3.
 		safeName = rogueCharacters.Aggregate(safeName, (in_current, in_x) => in_current.Replace(in_x, "_"));
 
-		safeName.Replace(" ", "_");
-
 		return safeName;
 	}
 
@@ -65,11 +63,9 @@ public class Scriptdeboton : MonoBehaviour
 		instance = this;
 
 		if (gameObject.name !="Ayuda" && gameObject.name != "Portada" && gameObject.name != "Bonus") {
-			string LogNivel = gameObject.name;
-
 			// Keeps only the digits of the name, so "Nivel 12" gives 12; a name with no digits
 			// would make Parse throw.
-			string numero_string = System.Text.RegularExpressions.Regex.Replace(LogNivel, @"\D", string.Empty);
+			string numero_string = System.Text.RegularExpressions.Regex.Replace(gameObject.name, @"\D", string.Empty);
 			int numero_int = System.Int32.Parse (numero_string);
 
 			// Saved progress only ever grows, taken from the build index of the last level played.
