@@ -15,7 +15,7 @@ public class Memoriadepotenciadores : MonoBehaviour {
 	public static bool Gradiente2colores, Gradiente3colores;
 	bool change;
 	float t;
-	float i = 0.013f;
+	float incremento = 0.013f;
 	int Indice = 1;
 	Color primercolor;
 
@@ -107,9 +107,9 @@ public class Memoriadepotenciadores : MonoBehaviour {
 			if (change == false) {
 				// t rises by 0.013 per frame and turns back at 1 or 0, giving about 77 frames for
 				// each sweep between the two colours.
-				t += i;
+				t += incremento;
 			} else {
-				t -= i;
+				t -= incremento;
 			}
 			if (t >= 1) {
 				change = true;
@@ -127,14 +127,14 @@ public class Memoriadepotenciadores : MonoBehaviour {
 			if (Indice > 0) {
 				Color prevColor = Matriz [Indice - 1];
 				RendererBarra.material.color = Color.Lerp (prevColor, Matriz [Indice], t);
-				t += i;
+				t += incremento;
 			}
 
 			else {
 				Color prevColor = Matriz [2];
 
 				RendererBarra.material.color = Color.Lerp (prevColor, Matriz [Indice], t);
-				t += i;
+				t += incremento;
 			}
 
 			// After a step, t restarts at 0 and Indice moves on, wrapping from 2 to 0.

@@ -23,8 +23,6 @@ public class ToreteEnemigo : MonoBehaviour {
 		barraobjeto = GameObject.Find ("NuevaBarra");
 		Pelota = GameObject.Find ("Pelota");
 		ToreteHabla = gameObject.GetComponent<AudioSource>();
-		// Six clips; the Range(0,6) pick in Toretesueltafrase relies on this count, so adding a
-		// clip means widening that range.
 		FrasesTorete = new AudioClip[] {Resources.Load<AudioClip>("SantoDomingo"), Resources.Load<AudioClip>("Así se hacen las cosas"),Resources.Load<AudioClip>("Garito al lado de casa"),Resources.Load<AudioClip>("Tía fuertota"),
 			Resources.Load<AudioClip>("Baloncesto"),Resources.Load<AudioClip>("Cortahojas"),};
 	}
@@ -48,8 +46,8 @@ public class ToreteEnemigo : MonoBehaviour {
 		}
 	}
 	void Toretesueltafrase(){
-		// Integer Range excludes the upper bound, giving indices 0 to 5.
-		int Numerofrase = UnityEngine.Random.Range(0,6);
+		// Integer Range excludes the upper bound, giving every index of FrasesTorete.
+		int Numerofrase = UnityEngine.Random.Range(0,FrasesTorete.Length);
 		AudioClip Frase = FrasesTorete[Numerofrase];
 		ToreteHabla.clip = Frase;
 		ToreteHabla.Play();

@@ -19,7 +19,7 @@ namespace ProBuilder2.Examples
 			{
 				// Hues are spread evenly from 0 up to but not including 360; with len 8, i = 2
 				// gives hue 90.
-				rainbow[i] = HSVtoRGB( ((float)i/(float)len)*360f, 1f, 1f );
+				rainbow[i] = HSVtoRGB( ((float)i/len)*360f, 1f, 1f );
 			}
 
 			Color[] colors = pb.colors;
