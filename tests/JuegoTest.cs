@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 3 to 7, 16 and 17: paddle, ball, blocks and score, power-ups, lives, projectiles, touch.
+// The paddle, ball, blocks and score, power-ups, lives, projectiles, touch.
 public class JuegoTest
 {
 	[Fact]

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 9 to 11: pause and exit, music and sounds, the help screen.
+// Pause and exit, music and sounds, the help screen.
 public class MenusTest
 {
 	[Fact]

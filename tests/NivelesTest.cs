@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 12 to 15: the Toretes, the special blocks, the lasers and the portals.
+// The Toretes, the special blocks, the lasers and the portals.
 public class NivelesTest
 {
 	[Fact]

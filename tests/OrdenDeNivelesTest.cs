@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 8: the level order, from the build index to the next level and Portada after the last.
+// The level order, from the build index to the next level and Portada after the last.
 public class OrdenDeNivelesTest
 {
 	[Fact]

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 1 and 2: the title screen and the level select.
+// The title screen and the level select.
 public class PortadaTest
 {
 	[Fact]

@@ -3,7 +3,7 @@ using ProBuilder2.Common;
 using UnityEngine;
 using Xunit;
 
-// Job 18: the ProBuilder examples, HueCube and HighlightNearestFace.
+// The ProBuilder examples, HueCube and HighlightNearestFace.
 public class ProBuilderTest
 {
 	[Fact]
