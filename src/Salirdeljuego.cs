@@ -63,6 +63,7 @@ public class Salirdeljuego : MonoBehaviour {
 	}
 
 	public void Menú (){
+		StopAllCoroutines ();
 		if(!confirmacionmenu){
 			// With timeScale 0 the dimming coroutine still advances, because it yields per frame
 			// rather than waiting on scaled time.
@@ -70,7 +71,6 @@ public class Salirdeljuego : MonoBehaviour {
 			textoSalir.SetActive(true);
 			textoReiniciar.SetActive (true);
 			confirmacionmenu = true;
-			StopAllCoroutines ();
 			StartCoroutine ("ApagarLuz");
 			Musica.musica.audiosource.Pause ();
 		}
@@ -79,7 +79,6 @@ public class Salirdeljuego : MonoBehaviour {
 			textoSalir.SetActive (false);
 			textoReiniciar.SetActive(false);
 			confirmacionmenu = false;
-			StopAllCoroutines ();
 			StartCoroutine ("EncenderLuz");
 			Musica.musica.audiosource.Play ();
 		}
