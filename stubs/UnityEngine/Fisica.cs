@@ -49,13 +49,14 @@ namespace UnityEngine
 						rb.transform.rotation = Quaternion.Euler (rb.angularVelocity * dt * 57.29578f) * rb.transform.rotation;
 				}
 			var colliders = activos.SelectMany (g => g.GetComponents<Collider> ()).ToList ();
+			var cuerpos = colliders.Select (c => c.GetComponent<Rigidbody> ()).ToList ();
 			foreach (var par in contactos.Keys.Where (p => !colliders.Contains (p.Key) || !colliders.Contains (p.Value)).ToList ())
 				contactos.Remove (par);
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++) {
 					Collider a = colliders [i], b = colliders [j];
 					if (a.Destruido || b.Destruido) continue;
-					Rigidbody ra = a.GetComponent<Rigidbody> (), rb = b.GetComponent<Rigidbody> ();
+					Rigidbody ra = cuerpos [i], rb = cuerpos [j];
 					if (ra == null && rb == null) continue;
 					var clave = a.id < b.id ? new KeyValuePair<Collider, Collider> (a, b) : new KeyValuePair<Collider, Collider> (b, a);
 					bool toca = Solape (a, b).All (s => s > 0f), disparador;
